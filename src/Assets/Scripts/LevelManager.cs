@@ -143,6 +143,7 @@ public class LevelManager : MonoBehaviour
 
     public void LoadNextLevel()
     {
+        PlayerPrefs.SetInt("StageId", StageId);
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
     }
 
@@ -169,7 +170,7 @@ public class LevelManager : MonoBehaviour
     {
         StageId = 0;
         LevelId--;
-        LevelId = LevelId < 0 ? 0 : LevelId;
+        LevelId = LevelId < 0 ? _levels.Length - 1 : LevelId;
         PlayerPrefs.SetInt("LevelId", LevelId);
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
     }
